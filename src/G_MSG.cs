@@ -1,0 +1,14 @@
+public enum G_MSG
+{
+	/// <summary>
+	/// Numbering starts at 6: CONTINUE is 6, through ALLMONCONTINUE at 13.
+	/// </summary>
+	G_MSG_CONTINUE = 6,
+	G_MSG_TEACHING,
+	G_MSG_SKIP,
+	G_MSG_KILLUP,
+	G_MSG_HEADSHOTUP,
+	G_MSG_CLEARALLMON,
+	G_MSG_ALLMONTOTEACHING,
+	G_MSG_ALLMONCONTINUE
+}
