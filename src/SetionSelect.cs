@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public enum MODE
-{
-    MODE_EASY,
-    MODE_BEING
-}
 public class SetionSelect : MonoBehaviour {
 	
 	public static SetionSelect setion;
@@ -175,7 +170,7 @@ public class SetionSelect : MonoBehaviour {
 	public void BrSetionMode(MODE mod)
 	{
         MusicManager.Instance.PlayBG("战役_背景音乐");
-		if(mod == MODE.MODE_EASY)
+		if(mod == MODE.MODE_BATTLE_OF)
 		{
 			BeingMode.Dismiss();
 			mode = mod;

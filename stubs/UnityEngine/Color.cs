@@ -1,0 +1,19 @@
+// Stand-in for the Unity engine (UnityEngine), which can't be had here: only the members the scripts call.
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+	}
+}

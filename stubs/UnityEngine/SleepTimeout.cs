@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine (UnityEngine), which can't be had here: only the members the scripts call.
+namespace UnityEngine
+{
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+}
