@@ -121,7 +121,7 @@ public class Star : MonoBehaviour {
         }
         isPlayStarSpe = true;
 
-        if (LevelID == Player.GetPlayer().MaxLevelID && LevelID != Player.GetPlayer().LevelDif.Length)
+        if (LevelID == Player.GetPlayer().MaxLevelID && LevelID != Player.GetPlayer().LevelDif.Length - 1)
         {
             IsNextFlag = true;
         }

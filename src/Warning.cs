@@ -153,7 +153,7 @@ public class Warning : MonoBehaviour
 						Player counter = Player.GetPlayer();
 						int buyNum = counter.BuyNum;
 						counter.BuyNum = buyNum + 1;
-						saver.SetBuyNum(buyNum);
+						saver.SetBuyNum(buyNum + 1);
 					}
 					if (Player.GetPlayer().BuyNum > 50)
 					{
@@ -226,7 +226,7 @@ public class Warning : MonoBehaviour
 								Player counter2 = Player.GetPlayer();
 								int buyNum2 = counter2.BuyNum;
 								counter2.BuyNum = buyNum2 + 1;
-								saver2.SetBuyNum(buyNum2);
+								saver2.SetBuyNum(buyNum2 + 1);
 							}
 							if (Player.GetPlayer().BuyNum > 50)
 							{
@@ -273,7 +273,7 @@ public class Warning : MonoBehaviour
 							Player counter3 = Player.GetPlayer();
 							int buyNum3 = counter3.BuyNum;
 							counter3.BuyNum = buyNum3 + 1;
-							saver3.SetBuyNum(buyNum3);
+							saver3.SetBuyNum(buyNum3 + 1);
 						}
 						if (Player.GetPlayer().BuyNum > 50)
 						{
@@ -301,7 +301,7 @@ public class Warning : MonoBehaviour
 							Player counter4 = Player.GetPlayer();
 							int buyNum4 = counter4.BuyNum;
 							counter4.BuyNum = buyNum4 + 1;
-							saver4.SetBuyNum(buyNum4);
+							saver4.SetBuyNum(buyNum4 + 1);
 						}
 						if (Player.GetPlayer().BuyNum > 50)
 						{
@@ -566,7 +566,7 @@ public class Warning : MonoBehaviour
 			Player counter = Player.GetPlayer();
 			int buyNum = counter.BuyNum;
 			counter.BuyNum = buyNum + 1;
-			saver.SetBuyNum(buyNum);
+			saver.SetBuyNum(buyNum + 1);
 		}
 		if (Player.GetPlayer().BuyNum > 50)
 		{
@@ -592,7 +592,7 @@ public class Warning : MonoBehaviour
 			Player counter = Player.GetPlayer();
 			int buyNum = counter.BuyNum;
 			counter.BuyNum = buyNum + 1;
-			saver.SetBuyNum(buyNum);
+			saver.SetBuyNum(buyNum + 1);
 		}
 		if (Player.GetPlayer().BuyNum > 50)
 		{
