@@ -255,6 +255,7 @@ public class Warning : MonoBehaviour
 						Player.GetPlayer().SetMoney(money - Market.GetMarket().ArmorMoney[this.BuyID] / 4);
 						// A repair always restores to the maximum, whatever the current value is.
 						Player.GetPlayer().SetArmorCurV(this.BuyID, Player.GetPlayer().ArmorV_Up[this.BuyID]);
+						Market.GetMarket().ReMoney();
 					}
 				}
 				else if (money - Market.GetMarket().ArmorMoney[this.BuyID] < 0)
