@@ -352,6 +352,7 @@ public class Warning : MonoBehaviour
 			{
 				// Only gun and armor bundles exist. For any other BuyT, Yes just dismisses the
 				// panel.
+				this.WarningUIM.Dismiss();
 				if (this.BuyT == BuyType.BuyType_Gun)
 				{
 					Billing.GetBilling().checkFee(Billing.Billing_TYPE.FILL_Buy_Gun);
@@ -360,7 +361,6 @@ public class Warning : MonoBehaviour
 				{
 					Billing.GetBilling().checkFee(Billing.Billing_TYPE.FILL_Buy_Armor);
 				}
-				this.WarningUIM.Dismiss();
 			}
 			break;
 		case "YONNoBut":
