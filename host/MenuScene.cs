@@ -90,6 +90,8 @@ public static class MenuScene
 		UIPanel panel = Build.Panel("SectionSelectPanel", u, false);
 		panel.deactivateAllOnDismiss = true;
 		Transform p = panel.transform;
+		// BeingMode starts before SetionSelect hides the panel, so a survival result finds it.
+		BeingMode being = panel.gameObject.AddComponent<BeingMode>();
 		SetionSelect section = panel.gameObject.AddComponent<SetionSelect>();
 		section.MenuUIManager = ui;
 		section.AllStarText = Build.Text("AllStarText", p);
@@ -114,7 +116,6 @@ public static class MenuScene
 			section.MapInforText[i] = Build.Text("MapInfor_" + i, p);
 
 		section.BeingMode = Build.Panel("BeingModePanel", p, false);
-		BeingMode being = section.BeingMode.gameObject.AddComponent<BeingMode>();
 		being.Complete = new GameObject[5];
 		for(int i = 0; i < 5; i++)
 		{

@@ -35,7 +35,7 @@ public class BattleTests
 	{
 		Play.Battle(2);
 		Monster first = Assert.Single(Play.All<Monster>());
-		Assert.Contains("sight at (100, 100", Play.Do("touch 100 100", "show"));
+		Assert.Contains("sight at (1, 1", Play.Do("touch 1 1", "show"));
 		Play.Do("click FireBut");
 		Assert.Equal(239, Role.role.RifleBullet);
 		Assert.Equal(0, Role.role.HitNum);
