@@ -109,13 +109,15 @@ public static class Shell
 			if(go.GetComponent<SpriteText>() != null && go.GetComponent<SpriteText>().Text.Length > 0)
 				s.Append("  " + go.name + ": " + go.GetComponent<SpriteText>().Text.Replace("\b", "").Replace("\n", "\n    ") + "\n");
 			if(go.GetComponent<UIStateToggleBtn>() != null)
-				s.Append("  <" + go.name + " state " + go.GetComponent<UIStateToggleBtn>().StateNum + ">\n");
+				s.Append("  <" + go.name + " state " + go.GetComponent<UIStateToggleBtn>().StateNum + (go.GetComponent<Star>() != null ? " stars " + go.GetComponent<Star>().StarNum : "") + ">\n");
 			else if(go.GetComponent<UIRadioBtn>() != null)
 				s.Append("  <" + go.name + (go.GetComponent<UIRadioBtn>().Value ? " on" : "") + ">\n");
 			else if(go.GetComponent<UIButton>() != null)
 				s.Append("  [" + go.name + "]\n");
 			if(go.GetComponent<UIProgressBar>() != null)
 				s.Append("  " + go.name + " " + go.GetComponent<UIProgressBar>().Value.ToString("0.000", CultureInfo.InvariantCulture) + "\n");
+			if(go.name == "Have" && go.GetComponent<SimpleSprite>().Color.a > 0)
+				s.Append("  (owned)\n");
 			if(go.GetComponent<Arrow>() != null)
 				s.Append("  arrow at " + go.transform.position + " " + go.GetComponent<Arrow>().Dir + "\n");
 			if(go.GetComponent<Monster>() != null)

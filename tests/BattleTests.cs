@@ -94,9 +94,9 @@ public class BattleTests
 		Assert.Equal(8, Player.GetPlayer().AllKillMon);
 		string levels = Play.Do("wait 1", "show");
 		Assert.Contains("== SectionSelectPanel", levels);
-		Assert.Contains("<SectionBut_02 state 1>", levels);
+		Assert.Contains("<SectionBut_02 state 1 stars ", levels);
 		Assert.True(Player.GetPlayer().LevelStar[2] > 0);
-		Assert.Contains("<SectionBut_03 state 0>", Play.Do("wait 3", "show"));
+		Assert.Contains("<SectionBut_03 state 0 stars 0>", Play.Do("wait 3", "show"));
 		Assert.Equal(3, Player.GetPlayer().MaxLevelID);
 	}
 

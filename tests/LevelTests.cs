@@ -26,12 +26,11 @@ public class LevelTests
 		Player.GetPlayer().SetLevelDif(3, 1);
 		Play.Start(false);
 		string levels = Play.Do("click StartGameBut", "click WarModeBut", "show");
-		Assert.Contains("<SectionBut_02 state 2>", levels);
-		Assert.Contains("<SectionBut_03 state 1>", levels);
+		Assert.Contains("<SectionBut_02 state 2 stars 2>", levels);
+		Assert.Contains("<SectionBut_03 state 1 stars 0>", levels);
 		Assert.DoesNotContain("SectionBut_04", levels);
 		Assert.Contains("HaveStarText: 2", levels);
 		Assert.Contains("AllStarText: 81", levels);
-		Assert.Equal(2, SetionSelect.GetSetion().ButSpe[2].StarNum);
 		Play.Do("click SectionBut_03");
 		Assert.Equal(1.2f, SetionSelect.GetSetion().ButSpe[3].transform.localScale.x);
 		Assert.Contains("LevelText: 第3关", Play.Do("wait 0.3", "show"));
@@ -65,7 +64,7 @@ public class LevelTests
 		Assert.Equal(1, Player.GetPlayer().LevelStar[2]);
 		Assert.Equal(3, Player.GetPlayer().MaxLevelID);
 		Assert.Equal(0, Player.GetPlayer().LevelDif[3]);
-		Assert.Contains("<SectionBut_03 state 0>", Play.Show());
+		Assert.Contains("<SectionBut_03 state 0 stars 0>", Play.Show());
 		Return(2, 1, 1);
 		Assert.Equal(1, Player.GetPlayer().LevelDif[2]);
 		Return(2, 1, 2);

@@ -16,6 +16,7 @@ public class ShopTests
 		Assert.Contains("TitleTextBuy: Gun_Pistol_USP", buy);
 		Assert.Contains("5000[#]金币", buy);
 		Assert.Contains("MoneyText: 0", Play.Do("click YesBut", "show"));
+		Assert.Contains("(owned)", Play.Show());
 		Assert.Equal(1, Player.GetPlayer().GunIsHave[7]);
 		Player.GetPlayer().SetMoney(2500);
 		Assert.Contains("MoneyText: 2000", Buy("GrenadeTab", "Item_00"));
