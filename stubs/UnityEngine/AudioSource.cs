@@ -7,11 +7,9 @@ namespace UnityEngine
 		public float volume = 1;
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = clip != null;
 		}
 
 		public void PlayOneShot(AudioClip oneShot)

@@ -173,11 +173,6 @@ namespace UnityEngine
 			invokes.Add((target, method, Time.time + time, rate));
 		}
 
-		internal static void CancelInvoke(MonoBehaviour target)
-		{
-			invokes.RemoveAll(inv => inv.target == (object)target);
-		}
-
 		// The body runs at once up to its first yield, as in Unity.
 		internal static void AddCoroutine(MonoBehaviour target, IEnumerator routine)
 		{

@@ -20,10 +20,6 @@ namespace UnityEngine
 			Engine.Roots.Add(this);
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public Transform transform
 		{
 			get { return (Transform)components[0]; }

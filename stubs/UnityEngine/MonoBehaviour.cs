@@ -17,11 +17,6 @@ namespace UnityEngine
 			Engine.AddInvoke(this, methodName, time, repeatRate);
 		}
 
-		public void CancelInvoke()
-		{
-			Engine.CancelInvoke(this);
-		}
-
 		public void StartCoroutine(IEnumerator routine)
 		{
 			Engine.AddCoroutine(this, routine);

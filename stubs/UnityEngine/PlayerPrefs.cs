@@ -78,11 +78,6 @@ namespace UnityEngine
 			Set(key, value);
 		}
 
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
 		public static void DeleteAll()
 		{
 			Values.Clear();

@@ -16,10 +16,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0)
-		{
-		}
-
 		public void Set(float newX, float newY, float newZ)
 		{
 			x = newX;
@@ -31,12 +27,6 @@ namespace UnityEngine
 		{
 			t = Math.Clamp(t, 0f, 1f);
 			return a + (b - a) * t;
-		}
-
-		public static float Distance(Vector3 a, Vector3 b)
-		{
-			Vector3 d = a - b;
-			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
 
 		public static Vector3 operator +(Vector3 a, Vector3 b)
