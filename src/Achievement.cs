@@ -42,7 +42,7 @@ public class Achievement : MonoBehaviour {
 	public static Achievement GetAch()
 	{
 		if (ach == null)
-			ach = new Achievement();
+			ach = (Achievement)FindObjectOfType(typeof(Achievement));
 		return ach;
 	}
 

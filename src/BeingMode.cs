@@ -11,7 +11,7 @@ public class BeingMode : MonoBehaviour {
 	public static BeingMode GetBM()
 	{
 		if (bm == null)
-			bm = new BeingMode();
+			bm = (BeingMode)FindObjectOfType(typeof(BeingMode));
 		return bm;
 	}
 

@@ -53,7 +53,7 @@ public class GameMenu :MonoBehaviour{
 
 	public static GameMenu GetGameMenu(){
 		if(Menu == null) {
-			Menu = new GameMenu ();
+			Menu = (GameMenu)FindObjectOfType(typeof(GameMenu));
 		}
 		return Menu;
 	}

@@ -33,9 +33,8 @@ public class MainMenu : MonoBehaviour
 	{
 		if (menu==null)
 		{
-			// Creating a MonoBehaviour with new gives an object with no GameObject, so the menu
-			// must be assigned in Start before this is called.
-			menu = new MainMenu();
+			// Before Start has run, the menu is looked up in the scene.
+			menu = (MainMenu)FindObjectOfType(typeof(MainMenu));
 		}
 		return menu;
 	}

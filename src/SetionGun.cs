@@ -21,7 +21,7 @@ public class SetionGun : MonoBehaviour {
 	public static SetionGun GetSetionGun()
 	{
 		if (setionGun == null)
-			setionGun = new SetionGun();
+			setionGun = (SetionGun)FindObjectOfType(typeof(SetionGun));
 		return setionGun;
 	}
 

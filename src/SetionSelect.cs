@@ -36,7 +36,7 @@ public class SetionSelect : MonoBehaviour {
     public static SetionSelect GetSetion()
     {
         if (setion == null)
-            setion = new SetionSelect();
+            setion = (SetionSelect)FindObjectOfType(typeof(SetionSelect));
         return setion;
     }
     void Start()

@@ -32,7 +32,7 @@ public class Site : MonoBehaviour {
     public static Site getSite()
     {
         if (site == null)
-            site = new Site();
+            site = (Site)FindObjectOfType(typeof(Site));
         return site;
     }
 

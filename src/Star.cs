@@ -82,7 +82,7 @@ public class Star : MonoBehaviour {
             }
             else
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, OrV3, Time.time * 0.01f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, OrV3, 0.1f);
                 if (transform.localPosition.y - OrV3.y < 0.1f)
                 {
                     isPlayFlagSpe = false;

@@ -86,7 +86,7 @@ public class Warning : MonoBehaviour
 	{
 		if (Warning.WarningManager == null)
 		{
-			Warning.WarningManager = new Warning();
+			Warning.WarningManager = (Warning)FindObjectOfType(typeof(Warning));
 		}
 		return Warning.WarningManager;
 	}

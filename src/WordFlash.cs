@@ -36,7 +36,7 @@ public class WordFlash : MonoBehaviour {
         		transform.renderer.material.color = new Color(BaseColor.r, BaseColor.g, BaseColor.b, BaseColor.a - speed);
 				if(transform.renderer.material.color.a < 0.1f)
 				{
-					if(CurrentNum != -1)
+					if(CurrentNum > 0)
 					{
 						CurrentNum--;
 					}

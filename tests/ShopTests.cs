@@ -18,6 +18,7 @@ public class ShopTests
 		Assert.Contains("MoneyText: 0", Play.Do("click YesBut", "show"));
 		Assert.Contains("(owned)", Play.Show());
 		Assert.Equal(1, Player.GetPlayer().GunIsHave[7]);
+		Assert.Equal(1, Player.GetPlayer().BuyNum);
 		Player.GetPlayer().SetMoney(2500);
 		Assert.Contains("MoneyText: 2000", Buy("GrenadeTab", "Item_00"));
 		Assert.Equal(4, Player.GetPlayer().GrenadeNum[0]);

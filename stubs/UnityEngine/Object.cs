@@ -55,6 +55,20 @@ namespace UnityEngine
 			return copy;
 		}
 
+		// As in Unity, only an active object is found.
+		public static Object FindObjectOfType(System.Type type)
+		{
+			foreach(GameObject root in Engine.Roots)
+			{
+				foreach(Component c in root.GetComponentsInChildren<Component>())
+				{
+					if(type.IsInstanceOfType(c) && c.gameObject.activeInHierarchy)
+						return c;
+				}
+			}
+			return null;
+		}
+
 		public static void Destroy(Object obj)
 		{
 			Engine.Destroy(obj);
