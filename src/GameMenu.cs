@@ -111,17 +111,17 @@ public class GameMenu :MonoBehaviour{
 		// Each case must match a button's GameObject name exactly. An unknown name does nothing.
 		switch(obj.name){
 			case "ContinueBut":
-			MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+			MusicManager.Instance.PlaySpe("按键_响应声效");
 			ContinueGame();
 			break;
 
 			case "BackBut":
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+				MusicManager.Instance.PlaySpe("按键_错误声效");
 			BrToMenuWarn("提示","\b\b是否回到主菜单？",0);
 			break;
 
 			case "SiteBut":
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 			GameUIManager.BringIn("SitePanel");
 			break;
 
@@ -133,16 +133,16 @@ public class GameMenu :MonoBehaviour{
 					// caps. The pistol is not checked.
 					if(Role.GetRole().RifleBullet == Role.GetRole().RifleBullet_up && Role.GetRole().SnipeBullet== Role.GetRole().SnipeBullet_up){
 						MenuPanel.Dismiss();
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						BrWarn("提示","\b\b备用弹药以满,无需购买.");
 					}else{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+						MusicManager.Instance.PlaySpe("按键_响应声效");
 						Player.GetPlayer().SetMoney(Player.GetPlayer().Money - AmmunitionMoney);
 						AmmunitionBilling();
 					}
 
 			}else{
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+				MusicManager.Instance.PlaySpe("按键_错误声效");
 				MenuPanel.Dismiss();
 				BrWarn("提示","\b\b金币不足.");
 			}
@@ -152,16 +152,16 @@ public class GameMenu :MonoBehaviour{
 			if(Player.GetPlayer().Money>DrugMoney){
 					// The medkit cap is 9, so buying is allowed from 0 to 8.
 					if(Role.GetRole().Drug < 9 ){
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+						MusicManager.Instance.PlaySpe("按键_响应声效");
 						Player.GetPlayer().SetMoney(Player.GetPlayer().Money - DrugMoney);
 						DrugBilling();
 					}else{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						MenuPanel.Dismiss();
 						BrWarn("提示","\b\b医疗包数量达到上限.");
 					}
 			}else{
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+				MusicManager.Instance.PlaySpe("按键_错误声效");
 				MenuPanel.Dismiss();
 				BrWarn("提示","\b\b金币不足.");
 			}
@@ -183,11 +183,11 @@ public class GameMenu :MonoBehaviour{
 			
 			if(Player.GetPlayer().Money>airMoneyGrenad*GrenadMoney){
 					if(airMoneyGrenad == 0 || airNum == 27 ){	
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						MenuPanel.Dismiss();
 						BrWarn("提示","\b\b手雷包数量达到上限或未携带手雷.");
 					}else{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+						MusicManager.Instance.PlaySpe("按键_响应声效");
 						// Adds one grenade per eligible type and charges once for each type.
 						for(int i=0;i<Player.GetPlayer().SelectedGrenadeID.Length;i++){
 							if(Player.GetPlayer().SelectedGrenadeID[i]==1 && Player.GetPlayer().GrenadeNum[i]<9){
@@ -202,7 +202,7 @@ public class GameMenu :MonoBehaviour{
 						BrWarn("提示","\b\b手雷购买成功.");
 					}
 			}else{
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+				MusicManager.Instance.PlaySpe("按键_错误声效");
 				MenuPanel.Dismiss();
 				BrWarn("提示","\b\b金币不足.");
 			}
@@ -212,7 +212,7 @@ public class GameMenu :MonoBehaviour{
 			// start different billing checks.
 			switch(ToMenuWarnType){
 				case 0:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				// Kill totals are saved to Player before the scene change, because the entity with
 				// ID 0 is gone after loading.
 				ActorGame airX =(ActorGame) EntityManager.Instance().GetEntityFromID(0);
@@ -225,18 +225,18 @@ public class GameMenu :MonoBehaviour{
 				break;
 
 				case 1:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				Billing.GetBilling().checkFee(Billing.Billing_TYPE.FILL_BaG_B);
 				break;
 
 				case 2:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				Billing.GetBilling().checkFee(Billing.Billing_TYPE.FILL_BaG_G);
 				break;
 			case 3:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				Billing.GetBilling().checkFee(Billing.Billing_TYPE.JIHUO);
 				break;
@@ -248,19 +248,19 @@ public class GameMenu :MonoBehaviour{
 			case "NoBut":
 			switch(ToMenuWarnType){
 				case 0:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				MenuPanel.BringIn();
 				break;
 				case 1:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				// Declining prompt 1 swaps to the pistol before play resumes.
 				ActorRole.acRole.ChangePistol();
 				ContinueGame();
 				break;
 			case 2:
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 				DismToMenuWarn();
 				ContinueGame();
 				break;
@@ -279,7 +279,7 @@ public class GameMenu :MonoBehaviour{
 			break;
 
 			case "WarnYesBut":
-				MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+				MusicManager.Instance.PlaySpe("按键_响应声效");
 			DisWarn();
 			MenuPanel.BringIn();
 			break;

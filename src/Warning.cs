@@ -137,14 +137,14 @@ public class Warning : MonoBehaviour
 					}
 					else
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 						break;
 					}
 				}
 				else
 				{
-					MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+					MusicManager.Instance.PlaySpe("按键_响应声效");
 					// The purchase counter stops growing at 100. Above 50, every purchase triggers
 					// achievement 24 again.
 					if (Player.GetPlayer().BuyNum < 100)
@@ -179,13 +179,13 @@ public class Warning : MonoBehaviour
 			{
 				if (money - Market.GetMarket().GrenadeM[this.BuyID] < 0)
 				{
-					MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+					MusicManager.Instance.PlaySpe("按键_错误声效");
 					this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 					break;
 				}
 				else
 				{
-					MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+					MusicManager.Instance.PlaySpe("按键_响应声效");
 					Player.GetPlayer().SetMoney(money - Market.GetMarket().GrenadeM[this.BuyID]);
 					Player.GetPlayer().SetGrenadeNum(this.BuyID, Player.GetPlayer().GrenadeNum[this.BuyID] + 1);
 					Market.GetMarket().ReMoney();
@@ -208,14 +208,14 @@ public class Warning : MonoBehaviour
 							}
 							else
 							{
-								MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+								MusicManager.Instance.PlaySpe("按键_错误声效");
 								this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 								break;
 							}
 						}
 						else
 						{
-							MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+							MusicManager.Instance.PlaySpe("按键_响应声效");
 							if (this.BuyID == 4)
 							{
 								Achievement.JudgeAch(19);
@@ -239,19 +239,19 @@ public class Warning : MonoBehaviour
 					}
 					else if (money - Market.GetMarket().ArmorMoney[this.BuyID] / 4 < 0)
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 						break;
 					}
 					else if (Player.GetPlayer().ArmorCurV[this.BuyID] == Player.GetPlayer().ArmorV_Up[this.BuyID])
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						this.BrNotice("提示", "护甲完整如初，无须维修.");
 						break;
 					}
 					else
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_响应声效");
+						MusicManager.Instance.PlaySpe("按键_响应声效");
 						Player.GetPlayer().SetMoney(money - Market.GetMarket().ArmorMoney[this.BuyID] / 4);
 						// A repair always restores to the maximum, whatever the current value is.
 						Player.GetPlayer().SetArmorCurV(this.BuyID, Player.GetPlayer().ArmorV_Up[this.BuyID]);
@@ -260,7 +260,7 @@ public class Warning : MonoBehaviour
 				}
 				else if (money - Market.GetMarket().ArmorMoney[this.BuyID] < 0)
 				{
-					MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+					MusicManager.Instance.PlaySpe("按键_错误声效");
 					this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 					break;
 				}
@@ -287,7 +287,7 @@ public class Warning : MonoBehaviour
 					}
 					else
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						this.BrNotice("提示", "不可重复购买." + Market.GetMarket().ArmorName[this.BuyID]);
 						break;
 					}
@@ -315,7 +315,7 @@ public class Warning : MonoBehaviour
 					}
 					else
 					{
-						MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+						MusicManager.Instance.PlaySpe("按键_错误声效");
 						this.BrNotice("提示", "不可重复购买." + Market.GetMarket().ArmorName[this.BuyID]);
 						break;
 					}
@@ -643,7 +643,7 @@ public class Warning : MonoBehaviour
 	/// </summary>
 	public void BillingFailure()
 	{
-		MonoSingletonDontDestroy<MusicManager>.Instance.PlaySpe("按键_错误声效");
+		MusicManager.Instance.PlaySpe("按键_错误声效");
 		this.BrNotice("金额不足", "亲，你的钱不够了去打几场游戏赚赚钱吧~~");
 	}
 }
