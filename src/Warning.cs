@@ -93,15 +93,15 @@ public class Warning : MonoBehaviour
 
 	private void Start()
 	{
-		this.airV3 = default(Vector3);
+		this.airV3 = new Vector3();
 		Warning.WarningManager = this;
 		// All five buttons share Listener, which tells them apart by GameObject name, so renaming
 		// a button in the scene disconnects it.
-		this.BuyYes.SetValueChangedDelegate(new EZValueChangedDelegate(this.Listener));
-		this.BuyNo.SetValueChangedDelegate(new EZValueChangedDelegate(this.Listener));
-		this.IKnowBut.SetValueChangedDelegate(new EZValueChangedDelegate(this.Listener));
-		this.YONYes.SetValueChangedDelegate(new EZValueChangedDelegate(this.Listener));
-		this.YONNo.SetValueChangedDelegate(new EZValueChangedDelegate(this.Listener));
+		this.BuyYes.SetValueChangedDelegate(this.Listener);
+		this.BuyNo.SetValueChangedDelegate(this.Listener);
+		this.IKnowBut.SetValueChangedDelegate(this.Listener);
+		this.YONYes.SetValueChangedDelegate(this.Listener);
+		this.YONNo.SetValueChangedDelegate(this.Listener);
 		this.AttackTog.controlIsEnabled = false;
 	}
 
@@ -149,11 +149,7 @@ public class Warning : MonoBehaviour
 					// achievement 24 again.
 					if (Player.GetPlayer().BuyNum < 100)
 					{
-						Player saver = Player.GetPlayer();
-						Player counter = Player.GetPlayer();
-						int buyNum = counter.BuyNum;
-						counter.BuyNum = buyNum + 1;
-						saver.SetBuyNum(buyNum + 1);
+						Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 					}
 					if (Player.GetPlayer().BuyNum > 50)
 					{
@@ -222,11 +218,7 @@ public class Warning : MonoBehaviour
 							}
 							if (Player.GetPlayer().BuyNum < 100 && Player.GetPlayer().ArmorIsHave[this.BuyID] == 0)
 							{
-								Player saver2 = Player.GetPlayer();
-								Player counter2 = Player.GetPlayer();
-								int buyNum2 = counter2.BuyNum;
-								counter2.BuyNum = buyNum2 + 1;
-								saver2.SetBuyNum(buyNum2 + 1);
+								Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 							}
 							if (Player.GetPlayer().BuyNum > 50)
 							{
@@ -270,11 +262,7 @@ public class Warning : MonoBehaviour
 					{
 						if (Player.GetPlayer().BuyNum < 100 && Player.GetPlayer().isLens == 0)
 						{
-							Player saver3 = Player.GetPlayer();
-							Player counter3 = Player.GetPlayer();
-							int buyNum3 = counter3.BuyNum;
-							counter3.BuyNum = buyNum3 + 1;
-							saver3.SetBuyNum(buyNum3 + 1);
+							Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 						}
 						if (Player.GetPlayer().BuyNum > 50)
 						{
@@ -298,11 +286,7 @@ public class Warning : MonoBehaviour
 					{
 						if (Player.GetPlayer().BuyNum < 100 && Player.GetPlayer().isGoggle == 0)
 						{
-							Player saver4 = Player.GetPlayer();
-							Player counter4 = Player.GetPlayer();
-							int buyNum4 = counter4.BuyNum;
-							counter4.BuyNum = buyNum4 + 1;
-							saver4.SetBuyNum(buyNum4 + 1);
+							Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 						}
 						if (Player.GetPlayer().BuyNum > 50)
 						{
@@ -383,21 +367,14 @@ public class Warning : MonoBehaviour
 		// showing the panel.
 		this.airV3.Set(1f, 1f, 1f);
 		this.BuyImage.transform.localScale = this.airV3;
-		this.BuyImage.renderer.material.mainTexture = (Resources.Load("GunImage/枪图标/" + GunName) as Texture2D);
+		this.BuyImage.renderer.material.mainTexture = Resources.Load("GunImage/枪图标/" + GunName) as Texture2D;
 		this.SetGunLevel(aboutV);
 		this.AboutInforValue.Text = string.Empty;
 		this.AttackValue.Text = AttackV.ToString();
 		this.FireSpeedValue.Text = FireSV.ToString();
 		this.RecoilValue.Text = RecoilV.ToString();
 		this.AmmoValue.Text = GunBulletUP.ToString() + "/" + AmmoUP.ToString();
-		this.isBuyText.Text = string.Concat(new string[]
-		{
-			"\b\b购买[#FF7256]",
-			GunName,
-			"[#]将花费[#FF7256]",
-			BuyMoney.ToString(),
-			"[#]金币,确定购买？"
-		});
+		this.isBuyText.Text = "\b\b购买[#FF7256]" + GunName + "[#]将花费[#FF7256]" + BuyMoney.ToString() + "[#]金币,确定购买？";
 		this.BuyID = buyID;
 		this.BuyT = BuyType.BuyType_Gun;
 		this.gunHave = have;
@@ -413,7 +390,7 @@ public class Warning : MonoBehaviour
 		this.TitleTextBuy.Text = GrenadeName;
 		this.airV3.Set(0.38f, 0.76f, 1f);
 		this.BuyImage.transform.localScale = this.airV3;
-		this.BuyImage.renderer.material.mainTexture = (Resources.Load("GunImage/枪图标/" + GrenadeName) as Texture2D);
+		this.BuyImage.renderer.material.mainTexture = Resources.Load("GunImage/枪图标/" + GrenadeName) as Texture2D;
 		this.SetGunLevel(0);
 		this.AboutInforValue.Text = " - ";
 		if (buyID == 0)
@@ -427,14 +404,7 @@ public class Warning : MonoBehaviour
 		this.FireSpeedValue.Text = " - ";
 		this.RecoilValue.Text = " - ";
 		this.AmmoValue.Text = " - ";
-		this.isBuyText.Text = string.Concat(new string[]
-		{
-			"\b\b购买[#FF7256]",
-			GrenadeName,
-			"[#]将花费[#FF7256]",
-			BuyMoney.ToString(),
-			"[#]金币，确定购买？"
-		});
+		this.isBuyText.Text = "\b\b购买[#FF7256]" + GrenadeName + "[#]将花费[#FF7256]" + BuyMoney.ToString() + "[#]金币，确定购买？";
 		this.BuyID = buyID;
 		this.BuyT = BuyType.BuyType_Grenade;
 		this.WarningUIM.BringIn("BuyPanel");
@@ -451,7 +421,7 @@ public class Warning : MonoBehaviour
 		this.airV3.Set(0.7f, 1f, 1f);
 		this.BuyImage.transform.localScale = this.airV3;
 		// The icon is looked up by Market's ArmorName entry, not by the ArmorName argument.
-		this.BuyImage.renderer.material.mainTexture = (Resources.Load("GunImage/枪图标/" + Market.GetMarket().ArmorName[buyID]) as Texture2D);
+		this.BuyImage.renderer.material.mainTexture = Resources.Load("GunImage/枪图标/" + Market.GetMarket().ArmorName[buyID]) as Texture2D;
 		this.SetGunLevel(0);
 		this.AboutInforValue.Text = " - ";
 		if (buyID < 5)
@@ -477,37 +447,16 @@ public class Warning : MonoBehaviour
 		{
 			if (Player.GetPlayer().ArmorIsHave[buyID] == 0)
 			{
-				this.isBuyText.Text = string.Concat(new string[]
-				{
-					"\b\b购买[#FF7256]",
-					ArmorName,
-					"[#]将花费[#FF7256]",
-					BuyMoney.ToString(),
-					"[#]金币，确定购买？"
-				});
+				this.isBuyText.Text = "\b\b购买[#FF7256]" + ArmorName + "[#]将花费[#FF7256]" + BuyMoney.ToString() + "[#]金币，确定购买？";
 			}
 			else
 			{
-				this.isBuyText.Text = string.Concat(new string[]
-				{
-					"\b\b维修[#FF7256]",
-					ArmorName,
-					"[#]将花费[#FF7256]",
-					BuyMoney.ToString(),
-					"[#]金币，确定维修？"
-				});
+				this.isBuyText.Text = "\b\b维修[#FF7256]" + ArmorName + "[#]将花费[#FF7256]" + BuyMoney.ToString() + "[#]金币，确定维修？";
 			}
 		}
 		else
 		{
-			this.isBuyText.Text = string.Concat(new string[]
-			{
-				"\b\b购买[#FF7256]",
-				ArmorName,
-				"[#]将花费[#FF7256]",
-				BuyMoney.ToString(),
-				"[#]金币，确定购买？"
-			});
+			this.isBuyText.Text = "\b\b购买[#FF7256]" + ArmorName + "[#]将花费[#FF7256]" + BuyMoney.ToString() + "[#]金币，确定购买？";
 		}
 		this.BuyID = buyID;
 		this.BuyT = BuyType.BuyType_Armor;
@@ -563,11 +512,7 @@ public class Warning : MonoBehaviour
 	{
 		if (Player.GetPlayer().BuyNum < 100)
 		{
-			Player saver = Player.GetPlayer();
-			Player counter = Player.GetPlayer();
-			int buyNum = counter.BuyNum;
-			counter.BuyNum = buyNum + 1;
-			saver.SetBuyNum(buyNum + 1);
+			Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 		}
 		if (Player.GetPlayer().BuyNum > 50)
 		{
@@ -589,11 +534,7 @@ public class Warning : MonoBehaviour
 		}
 		if (Player.GetPlayer().BuyNum < 100 && Player.GetPlayer().ArmorIsHave[this.BuyID] == 0)
 		{
-			Player saver = Player.GetPlayer();
-			Player counter = Player.GetPlayer();
-			int buyNum = counter.BuyNum;
-			counter.BuyNum = buyNum + 1;
-			saver.SetBuyNum(buyNum + 1);
+			Player.GetPlayer().SetBuyNum(Player.GetPlayer().BuyNum + 1);
 		}
 		if (Player.GetPlayer().BuyNum > 50)
 		{
