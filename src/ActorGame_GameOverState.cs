@@ -114,12 +114,12 @@ public class ActorGame_GameOverState : State<ActorGame>
 
 	public void RebirthBilling(ActorGame entityType)
 	{
-		// Revive: HP is set back to 100, then message 1 is sent with no delay from the entity to
+		// Revive: HP is set back to 100, then Msg_Continue is sent with no delay from the entity to
 		// itself.
 		ActorRole.acRole.GuiC.AnimBleedSpe();
 		
 		Role.GetRole().RoleHP = 100;
 			
-		MessageDispatcher.Instance().DispatchMessage (0.0f, entityType.ID(), entityType.ID(), 1, entityType, null);		
+		MessageDispatcher.Instance().DispatchMessage (0.0f, entityType.ID(), entityType.ID(), MESSAGE_TYPE.Msg_Continue, entityType, null);		
 	}
 }

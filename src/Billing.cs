@@ -59,7 +59,7 @@ public class Billing
 				GameMenu.GetGameMenu().ContinueGame();
 			break;
 			case Billing_TYPE.FUHUO:
-				ActorGame_GameOverState.Instance().RebirthBilling((ActorGame)EntityManager.Instance().GetEntityFromID(0));
+				ActorGame_GameOverState.Instance().RebirthBilling((ActorGame)EntityManager.Instance().GetEntityFromID((int)ACTOR_ID.ACTOR_ID_GAME));
 			break;
 		}
 	}
@@ -81,7 +81,7 @@ public class Billing
 				GameMenu.GetGameMenu().ContinueGame();
 			break;
 			case Billing_TYPE.JIHUO:
-				ActorGame game = (ActorGame)EntityManager.Instance().GetEntityFromID(0);
+				ActorGame game = (ActorGame)EntityManager.Instance().GetEntityFromID((int)ACTOR_ID.ACTOR_ID_GAME);
 				Player.GetPlayer().SetDemoTime(game.DemoT);
 				Player.GetPlayer().SetAllKillMon(game.AllKillMon);
 				GlobeLoadData.BrPanelName = "SectionSelectPanel";
@@ -90,7 +90,7 @@ public class Billing
 				GlobeLoadData.LoadToMenu();
 			break;
 			case Billing_TYPE.FUHUO:
-				ActorGame_GameOverState.Instance().GameOver((ActorGame)EntityManager.Instance().GetEntityFromID(0));
+				ActorGame_GameOverState.Instance().GameOver((ActorGame)EntityManager.Instance().GetEntityFromID((int)ACTOR_ID.ACTOR_ID_GAME));
 			break;
 		}
 	}

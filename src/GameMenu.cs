@@ -215,7 +215,7 @@ public class GameMenu :MonoBehaviour{
 				MusicManager.Instance.PlaySpe("按键_响应声效");
 				// Kill totals are saved to Player before the scene change, because the entity with
 				// ID 0 is gone after loading.
-				ActorGame airX =(ActorGame) EntityManager.Instance().GetEntityFromID(0);
+				ActorGame airX =(ActorGame) EntityManager.Instance().GetEntityFromID((int)ACTOR_ID.ACTOR_ID_GAME);
 				Player.GetPlayer().SetAllKillMon(airX.AllKillMon);
 				GlobeLoadData.BrPanelName="SectionSelectPanel";
 				GlobeLoadData.StarLevel=0;
@@ -266,7 +266,7 @@ public class GameMenu :MonoBehaviour{
 				break;
 			// Declining prompt 3 leaves the level, saving demo time and kills first.
 			case 3:
-				ActorGame airX2=(ActorGame) EntityManager.Instance().GetEntityFromID(0);
+				ActorGame airX2=(ActorGame) EntityManager.Instance().GetEntityFromID((int)ACTOR_ID.ACTOR_ID_GAME);
 				Player.player.SetDemoTime(airX2.DemoT);
 				Player.GetPlayer().SetAllKillMon(airX2.AllKillMon);
 				GlobeLoadData.BrPanelName="SectionSelectPanel";
@@ -326,7 +326,7 @@ public class GameMenu :MonoBehaviour{
 		// running.
 		ActorRole.acRole.isStop=false;
 
-		MessageDispatcher.Instance().DispatchMessage(0 ,2,0, MESSAGE_TYPE.Msg_Continue, this, null);
+		MessageDispatcher.Instance().DispatchMessage(0 ,(int)ACTOR_ID.ACTOR_ID_ROLE,(int)ACTOR_ID.ACTOR_ID_GAME, MESSAGE_TYPE.Msg_Continue, this, null);
 		DismBG();
 		MenuPanel.Dismiss();
 
