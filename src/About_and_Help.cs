@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /**
  *	父对象界面管理脚本
@@ -50,7 +49,6 @@ public class About_and_Help : MonoBehaviour
 	
 	public Vector3 airV3;
 	
-	private static Dictionary<string,int> da;
 	
     /// <summary>
     /// Returns the field that Start sets to the live component.

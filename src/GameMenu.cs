@@ -305,8 +305,7 @@ public class GameMenu :MonoBehaviour{
 
 	public GameObject KeLong(Object obj)
 	{
-		GameObject obj1 = Instantiate(obj) as GameObject;
-		return obj1;
+		return Instantiate(obj) as GameObject;
 	}	
 
 	public void AmmunitionBilling(){

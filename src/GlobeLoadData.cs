@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class GlobeLoadData
 {
@@ -33,9 +32,6 @@ public class GlobeLoadData
 	public static bool isGameExit;
 	//是否执行流程
 	public static bool isCurrentBilling;
-	
-	//读取字典
-	private static Dictionary<string,int> cz;
 	
 	//回到菜单--测试
 	public static void LoadToMenu()
